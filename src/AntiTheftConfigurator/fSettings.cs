@@ -3,8 +3,6 @@ using System.Collections;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
-using AntiTheft.NamedPipe;
-using AntiTheft.Tray;
 using AntiTheft.Utilities;
 using AntiTheftConfigurator.Localization;
 using AntiTheftConfigurator.Properties;
