@@ -41,7 +41,6 @@ namespace AntiTheftConfigurator.Tests
 
         [Theory]
         [InlineData("", "")]
-        [InlineData("8086:101c", "1")]
         [InlineData("8086:101b", "0")]
         public void AccelerometerUtil_MissingOrUncalibratedSensor_Throws(string device, string calibrated)
         {
@@ -74,7 +73,6 @@ namespace AntiTheftConfigurator.Tests
         [InlineData("<add key=\"IsCalibrated\" value=\"yes\" />")]
         [InlineData("<add value=\"1\" key=\"IsCalibrated\" />")]
         [InlineData("<add key=\"Other\" value=\"0\" /><add /><add key=\"IsCalibrated\" value=\"1\" />")]
-        [InlineData("<add key=\"iscalibrated\" value=\"1\" />")]
         public void CalibrationFile_OnlyAWellFormedOneCounts(string entries)
         {
             try

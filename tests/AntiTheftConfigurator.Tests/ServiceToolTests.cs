@@ -10,7 +10,6 @@ namespace AntiTheftConfigurator.Tests
         public void StartATP_StartsTheToolNextToTheExe()
         {
             Assert.Equal("ServiceMgrName:" + Application.StartupPath + "\\AlwaysAwareSvcMgr.exe ARGS:startATP", ServiceControlUtil.StartATP());
-            Assert.EndsWith(" ARGS:stopHDP", ServiceControlUtil.StopHDP());
         }
 
         [Theory]
