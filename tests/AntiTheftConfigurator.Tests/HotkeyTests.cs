@@ -20,6 +20,7 @@ namespace AntiTheftConfigurator.Tests
 
         private static void SaveDisarmed()
         {
+            Assert.NotNull(App.Manager);
             ATConfiguration oConfig = new ATConfiguration();
             Assert.True(oConfig.save());
         }

@@ -34,6 +34,8 @@ namespace AntiTheftConfigurator.Tests
         [Fact]
         public void AccelerometerUtil_FindsTheAttachedCalibratedSensor()
         {
+            Environment.SetEnvironmentVariable("HID_ACCELEROMETER", "8086:101b");
+            Environment.SetEnvironmentVariable("HID_ACCELEROMETER_CALIBRATED", "1");
             AccelerometerUtil oUtil = new AccelerometerUtil();
             Assert.True(oUtil.IsReady());
             Assert.True(oUtil.Calibrated);

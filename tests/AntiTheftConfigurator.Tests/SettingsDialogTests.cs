@@ -11,6 +11,7 @@ namespace AntiTheftConfigurator.Tests
     {
         private static void Save(Action<ATConfiguration> change)
         {
+            Assert.NotNull(App.Manager);
             ATConfiguration oConfig = new ATConfiguration();
             change(oConfig);
             Assert.True(oConfig.save());

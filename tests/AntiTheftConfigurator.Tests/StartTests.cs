@@ -28,6 +28,7 @@ namespace AntiTheftConfigurator.Tests
         [Fact]
         public void Start_SavesDisarmed_OpensTheDialogOnlyWithoutAutorun()
         {
+            Assert.NotNull(App.Manager);
             ATConfiguration oConfig = Utils.GetATConfigurationObject();
             oConfig.AntiTheftConfiguration.SystemOptionSettings.BootAlarmStatus.value = "USERARMED";
             Assert.True(oConfig.save());
