@@ -4,8 +4,8 @@ namespace AntiTheft.Utilities
 {
     public class HotKeyUtils
     {
-        [DllImport("user32.dll", EntryPoint = "LockWorkStation")]
-        private static extern bool LockWorkStationNative();
+        [DllImport("user32.dll")]
+        public static extern bool LockWorkStation();
 
         /// <summary>
         /// The modifier's name for its virtual-key code, as saved in ArmingKeyModifierList.
@@ -18,11 +18,6 @@ namespace AntiTheft.Utilities
                 case 16: return "SHIFT";
                 default: return string.Empty;
             }
-        }
-
-        public static bool LockWorkStation()
-        {
-            return LockWorkStationNative();
         }
     }
 }
