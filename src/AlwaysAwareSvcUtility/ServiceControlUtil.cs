@@ -92,6 +92,7 @@ namespace AlwaysAwareSvcUtility
                         PauseService(sc);
                         break;
                 }
+                sc.Close();
             }
             catch (Exception)
             {
@@ -122,11 +123,15 @@ namespace AlwaysAwareSvcUtility
                 // controller.
                 sc.Refresh();
                 ServiceControllerStatus status = sc.Status;
-                // Start is only issued from Stopped or Paused. A service that is starting,
-                // stopping or running is left alone.
-                if (status == ServiceControllerStatus.Stopped || status == ServiceControllerStatus.Paused)
+                // Start is only issued from Stopped, and a paused service is continued. A service
+                // that is starting, stopping or running is left alone.
+                if (status == ServiceControllerStatus.Stopped)
                 {
                     sc.Start();
+                }
+                else if (status == ServiceControllerStatus.Paused)
+                {
+                    sc.Continue();
                 }
             }
             catch (Exception)
@@ -202,6 +207,7 @@ namespace AlwaysAwareSvcUtility
             catch (Exception)
             {
             }
+            process.Dispose();
             process = null;
             return output;
         }

@@ -555,6 +555,7 @@ namespace AntiTheftConfigurator
                 // full control, the failure is only traced and the next unlocked tick tries again.
                 mAlarmOffEvent = EventWaitHandle.OpenExisting(ALARMOFF_EVENT_NAME, EventWaitHandleRights.FullControl);
                 mAlarmOffEvent.Set();
+                mAlarmOffEvent.Close();
             }
             catch (System.Exception e)
             {
@@ -612,6 +613,8 @@ namespace AntiTheftConfigurator
                 newServiceStatus = ServiceControllerStatus.Stopped;
             }
 
+            // Each tick loads a new icon, so the one shown so far is disposed once it is replaced.
+            Icon oOldIcon = moNotifyIcon.Icon;
                 // to Set icon corresponding to machine state
             switch (newServiceStatus)
             {
@@ -648,6 +651,8 @@ namespace AntiTheftConfigurator
                     moNotifyIcon.Text = UIUtils.AWAT_DISABLED;
                     break;
             }
+            if (oOldIcon != null)
+                oOldIcon.Dispose();
 
             // The exception is held back until the icon shows Stopped, then rethrown so the timer
             // handler can count the failure.
@@ -1072,6 +1077,7 @@ namespace AntiTheftConfigurator
                 {
                     // if error occur, restore the old data for later try
                     confg = oldmConfig;
+                    InitKeySequence(confg);
                     UIUtils.ShowWarningMessage("Unable to persist " + UIUtils.AWAT_TITLE + " configuration settings; please seek technical support.");
                 }
                 else
@@ -1088,6 +1094,8 @@ namespace AntiTheftConfigurator
 
                 // roll back to previous configuration
                 confg = oldmConfig;
+                if (confg != null)
+                    InitKeySequence(confg);
                 reVal = false;
             }
 

@@ -76,7 +76,7 @@ namespace AntiTheftConfigurator
             set
             {
                 _NewArmingKey        = value;
-                cboKey.SelectedText  = value;
+                cboKey.Text          = value;
                 DisplayKeySequence();
             }
         }
@@ -91,10 +91,12 @@ namespace AntiTheftConfigurator
                 _NewArmingKeyModifiers = value;
                 try
                 {
-                    // This only ever checks boxes and never clears them, so a box checked earlier
-                    // stays checked. Tokens other than "CTRL" and "SHIFT" are ignored. A null
-                    // value throws inside the try, and the catch only logs it.
+                    // Both boxes are cleared first, so only the given modifiers end up checked.
+                    // Tokens other than "CTRL" and "SHIFT" are ignored. A null value throws inside
+                    // the try, and the catch only logs it.
                     string[] sKeyMod = value.Split('|');
+                    chkCtrl.Checked = false;
+                    chkShft.Checked = false;
                     foreach(string sKeyModItem in sKeyMod)
                     {
                         switch(sKeyModItem)
