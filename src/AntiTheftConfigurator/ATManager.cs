@@ -20,7 +20,7 @@ namespace AntiTheftConfigurator
     {
         #region Desktop lock state
         const long DESKTOP_SWITCHDESKTOP = 0x00000100L;
-        private nint p_lngHwnd;
+        private IntPtr p_lngHwnd;
         private bool b_locked = false;
         AccelerometerUtil moAccelUtils = null;
         #endregion
@@ -32,7 +32,7 @@ namespace AntiTheftConfigurator
         private const string ALWAYS_AWARE_XMLCONFIG = @"C:\ProgramData\Accelerometer.dll.config";
         private const string ConfigRoot = "configuration";
         private const string ConfigApp = "AppSettings";
-        private const string ConfigAddElment = "add";
+        private const string ConfigAddElement = "add";
         private const string ConfigAttrKey = "key";
         private const string ConfigAttrCalibrated = "IsCalibrated";
         private const string ConfigAttrValue = "value";
@@ -107,13 +107,13 @@ namespace AntiTheftConfigurator
 
                 moServiceController = new ServiceController(Properties.Settings.Default.ATServiceName);
 
-                bool bIsNew = false;
+                bool bSourceExists = false;
                 try
                 {
                     // Querying and creating an event source can raise SecurityException without
                     // administrator rights. It is caught so startup goes on.
-                    bIsNew = EventLog.SourceExists(ATManager.APP_EVENT_SOURCE);
-                    if (!bIsNew)
+                    bSourceExists = EventLog.SourceExists(ATManager.APP_EVENT_SOURCE);
+                    if (!bSourceExists)
                     {                        
                         System.Diagnostics.EventLog.CreateEventSource(ATManager.APP_EVENT_SOURCE, ATManager.APP_EVENT_LOG);
                     }
@@ -530,10 +530,10 @@ namespace AntiTheftConfigurator
                     // The help file name is expected to have exactly one dot: "Help.chm" with JPN
                     // gives "HelpJPN.chm". A name without a dot throws, which Help_Click reports
                     // as a missing help file, and anything after a second dot is dropped.
-                    string[] sLocalazedHelpFile = lsHelpfile.Split(chSeps);
-                    lsHelpfile = sLocalazedHelpFile[0]
+                    string[] sLocalizedHelpFile = lsHelpfile.Split(chSeps);
+                    lsHelpfile = sLocalizedHelpFile[0]
                        + Thread.CurrentThread.CurrentUICulture.ThreeLetterWindowsLanguageName
-                       + chSeps[0] + sLocalazedHelpFile[1];
+                       + chSeps[0] + sLocalizedHelpFile[1];
                     break;
                 default:
                     break;
@@ -569,26 +569,26 @@ namespace AntiTheftConfigurator
             // while another desktop, such as the lock screen, has input, so a failed switch is
             // read as locked.
             p_lngHwnd = OpenDesktop("Default", 0, false, DESKTOP_SWITCHDESKTOP);
-            bool i_rsult = SwitchDesktop(p_lngHwnd);
-            i_rsult = ! i_rsult;
+            bool bResult = SwitchDesktop(p_lngHwnd);
+            bResult = ! bResult;
 
             // A message is logged only when the state changes; b_locked keeps the last result
             // between ticks.
-            if (b_locked != i_rsult)
+            if (b_locked != bResult)
             {
-                b_locked = i_rsult;
+                b_locked = bResult;
                 string log_message = System.DateTime.Now.ToString() + (b_locked ? " - system is locked.\r\n" : " - System is unlocked\r\n");
                 Trace.WriteLine(log_message);
             }
 
             // Every unlocked tick signals the alarm-off event, not only the change from locked to
             // unlocked.
-            if (! i_rsult)
+            if (! bResult)
                 SetAlarmOffEvt();
             // The handle is closed on every tick, since this runs once per timer interval.
             CloseDesktop(p_lngHwnd);
 
-            return i_rsult;
+            return bResult;
         }
 
         private void CheckServiceStatus()
@@ -1204,7 +1204,7 @@ namespace AntiTheftConfigurator
                       switch (reader.NodeType)
                       {
                           case XmlNodeType.Element:
-                              if (ConfigAddElment.Equals(reader.Name))
+                              if (ConfigAddElement.Equals(reader.Name))
                               {
                                   // An "add" element with no attributes throws, which ends the
                                   // scan with 0 even if a matching entry follows.
