@@ -242,10 +242,9 @@ namespace AntiTheftConfigurator
 
             // The index is matched by formatted text, so it is found only when the stored value
             // was written with the same US formatter, as SaveUIControlSettings does.
-            foreach (float tmpVal in Constants.LOW_BOUND)
+            foreach (float fLowBound in Constants.LOW_BOUND)
             {
-                float value = (float)tmpVal;
-                if (value.ToString(ATConfiguration.FloatNumberUSFormatter) == oConfig.AntiTheftConfiguration.ShockDetectionSettings.LowSensitivity.value)
+                if (fLowBound.ToString(ATConfiguration.FloatNumberUSFormatter) == oConfig.AntiTheftConfiguration.ShockDetectionSettings.LowSensitivity.value)
                     return nID;
                 nID++;
             }
@@ -672,7 +671,6 @@ namespace AntiTheftConfigurator
             }
             
             ATConfiguration clsGetConfigXmlFile = Utils.GetATConfigurationObject();
-            _ = clsGetConfigXmlFile.AntiTheftConfiguration.SystemOptionSettings.BootAlarmStatus.value;
 
             // Cancelling the dialog leaves the stored alarm status unchanged.
             if (ConfirmArmingDialog() == DialogResult.OK)
@@ -704,12 +702,10 @@ namespace AntiTheftConfigurator
             }
 
             ATConfiguration clsGetConfigXmlFile = Utils.GetATConfigurationObject();
-            _ = clsGetConfigXmlFile.AntiTheftConfiguration.SystemOptionSettings.BootAlarmStatus.value;
 
             WriteEntry("User requests ARMING ALARM", EventLogEntryType.Information);
             ArmTheftProtection();
             LockWorkstation();
-            mbArming = false;
             mbArming = false;
         }
 

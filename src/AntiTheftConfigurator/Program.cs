@@ -79,7 +79,7 @@ namespace AntiTheftConfigurator
                     // "/AUTORUN", a case-sensitive match.
                     if (
                         (args.Length == 0) ||
-                        (!args[0].ToString().Equals(autoArg))
+                        (!args[0].Equals(autoArg))
                         )
                     {
                         atMgr.StartShowConfigCheck(true);
@@ -104,11 +104,10 @@ namespace AntiTheftConfigurator
         /// </summary>
         private static void CheckExisting()
         {
-            IntPtr hWnd = new IntPtr(0);
-            hWnd = FindWindow(null, "AntiTheftListen");
+            IntPtr hWnd = FindWindow(null, "AntiTheftListen");
             if (hWnd != IntPtr.Zero)
             {
-                IntPtr result = (IntPtr)SendMessage(hWnd, 0x1004, (IntPtr)0, "");
+                SendMessage(hWnd, 0x1004, (IntPtr)0, "");
             }
         }
         /// <summary>

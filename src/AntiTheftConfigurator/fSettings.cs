@@ -271,7 +271,7 @@ namespace AntiTheftConfigurator
             _HotKeyCodeCollection  = KeySettings;
             // Takes the code of the key's first character, so "A" gives 65. HotKeyCode returns
             // this value after the dialog closes.
-            _HotKeyCode            = cboKey.Text.ToCharArray()[0];
+            _HotKeyCode            = cboKey.Text[0];
             _NewArmingKey          = cboKey.Text;
             this.Close();
         }
