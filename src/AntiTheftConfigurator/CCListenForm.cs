@@ -9,7 +9,7 @@ namespace AntiTheftConfigurator
     /// </summary>
     public partial class CCListenForm : Form
     {
-        private const int WM_SHOW_SETTINGS = 0x1004;
+        internal const int WM_SHOW_SETTINGS = 0x1004;
 
         public CCListenForm()
         {

@@ -99,7 +99,7 @@ namespace AntiTheftConfigurator
         }
 
         /// <summary>
-        /// Sends message 0x1004 to the running copy's listening window so it can show itself.
+        /// Sends WM_SHOW_SETTINGS to the running copy's listening window so it can show itself.
         /// Nothing happens if the window is not found.
         /// </summary>
         private static void CheckExisting()
@@ -107,7 +107,7 @@ namespace AntiTheftConfigurator
             IntPtr hWnd = FindWindow(null, "AntiTheftListen");
             if (hWnd != IntPtr.Zero)
             {
-                SendMessage(hWnd, 0x1004, (IntPtr)0, "");
+                SendMessage(hWnd, CCListenForm.WM_SHOW_SETTINGS, IntPtr.Zero, "");
             }
         }
         /// <summary>

@@ -245,13 +245,13 @@ namespace AntiTheftConfigurator
         {
             ArrayList KeySettings = new ArrayList();
 
-            // 17 and 16 are the Windows virtual-key codes for Control and Shift. CTRL is added
-            // first, so the modifier names are always joined in CTRL, SHIFT order.
+            // The virtual-key codes of Control and Shift. CTRL is added first, so the modifier
+            // names are always joined in CTRL, SHIFT order.
             if(chkCtrl.Checked)
-                KeySettings.Add(17);
+                KeySettings.Add((int)Keys.ControlKey);
 
             if(chkShft.Checked)
-                KeySettings.Add(16);
+                KeySettings.Add((int)Keys.ShiftKey);
 
             // Rebuilt from the checkboxes on every OK, replacing any value set through
             // NewArmingKeyModifiers.

@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace AntiTheft.Utilities
 {
@@ -14,8 +15,8 @@ namespace AntiTheft.Utilities
         {
             switch (pnCode)
             {
-                case 17: return "CTRL";
-                case 16: return "SHIFT";
+                case (int)Keys.ControlKey: return "CTRL";
+                case (int)Keys.ShiftKey: return "SHIFT";
                 default: return string.Empty;
             }
         }
